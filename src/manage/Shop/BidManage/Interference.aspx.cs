@@ -115,9 +115,9 @@ public partial class manage_Shop_Interference : CustomerPageAction
         ShopOption model_so = new ShopOption();
         ShopConfigInfo model = model_so.ShopCoinfig();
         model.Start = Start.SelectedValue;
-        // Read from the raw form post, where the browser joins the selected values with commas,
-        // such as "12,40". With nothing selected this is null.
-        model.User = Request.Form["ListBox1"];
+        // Read from the raw form post under the list's UniqueID, where the selected values are
+        // joined with commas, such as "12,40". With nothing selected this is null.
+        model.User = Request.Form[ListBox1.UniqueID];
         model.Times = Times.Text;
         // All three counts are saved whatever the mode, including values in hidden fields.
         model.Mnum = txt_Mnum.Text;

@@ -62,9 +62,9 @@ public class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction, System.Web.Se
 
         int currentpageindex = 0;
 
-        if (Request.Form["DropDownList1"] != null)
+        if (Request.Form[DropDownList1.UniqueID] != null)
         {
-            currentpageindex = Convert.ToInt32(Request.Form["DropDownList1"]);
+            currentpageindex = Convert.ToInt32(Request.Form[DropDownList1.UniqueID]);
         }
         else
         {

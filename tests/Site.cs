@@ -15,11 +15,9 @@ public class Site : IDisposable
     public readonly string Dir = "/tmp/evretix-" + Guid.NewGuid().ToString("N"), Url;
     readonly Process start;
 
-    public Site() : this("") { }
-
-    Site(string root, [CallerFilePath] string file = "")
+    public Site()
     {
-        root = file.Replace("/tests/Site.cs", "");
+        string root = Root();
         Run("", "bash", "-c", "cp -r " + root + "/src " + Dir + " && rm -rf " + Dir + "/App_Data/EvreTix.db " + Dir + "/App_Data/run");
         ProcessStartInfo psi = new ProcessStartInfo(root + "/start.sh") { UseShellExecute = false };
         psi.EnvironmentVariables["SITE"] = Dir;
@@ -29,6 +27,11 @@ public class Site : IDisposable
         Url = "http://127.0.0.1:" + psi.EnvironmentVariables["PORT"];
         start = Process.Start(psi);
         for (int i = 0; i < 120 && Run("", "curl", "-sfo/dev/null", "-w%{http_code}", Url + "/manage/Login.aspx") != "200"; i++) Thread.Sleep(500);
+    }
+
+    static string Root([CallerFilePath] string file = "")
+    {
+        return file.Replace("/tests/Site.cs", "");
     }
 
     static string FreePort()

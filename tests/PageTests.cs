@@ -24,6 +24,9 @@ public class PageTests : IClassFixture<Site>
     public void BidConfigeShowsAndSavesTheSettingsFile()
     {
         Browser b = new Browser(site);
+        b.Get(Pages + "BidConfige.aspx");
+        Assert.Equal("/manage/Login.aspx", b.At.AbsolutePath);
+        b = new Browser(site, true);
         Assert.Contains("<li>竞拍信息配置</li>", b.Get(Pages + "BidConfige.aspx"));
         b.Post(C + "txtVal", "5", C + "txtShopNum", "6", C + "txtPoint", "7", C + "btn", "保存");
         Assert.Equal("5,6,7", Xml("ComeSendList.config", "UserVal", "UserShopNum", "Userpoint"));

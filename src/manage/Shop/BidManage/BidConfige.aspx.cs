@@ -21,9 +21,11 @@ public class manage_Shop_BidManage_BidConfige : CustomerPageAction, System.Web.S
     protected RegularExpressionValidator RegularExpressionValidator1;
     protected Button btn;
 
+    B_Admin badmin = new B_Admin();
     protected void Page_Load(object sender, EventArgs e)
     {
         Call.SetBreadCrumb(Master, "<li><a href='" + customPath2 + "I/Main.aspx'>工作台</a></li>" + "<li><a href='" + customPath2 + "I/shop/ProductManage.aspx'>商城管理</a></li>" + "<li><a href='Interference.aspx'>竞拍管理</a></li><li>竞拍信息配置</li>");
+        badmin.CheckIsLogin();
         if (!IsPostBack)
         {
             XmlDocument CountDoc = new XmlDocument();

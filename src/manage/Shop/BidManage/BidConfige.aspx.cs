@@ -30,20 +30,20 @@ public class manage_Shop_BidManage_BidConfige : CustomerPageAction, System.Web.S
         {
             XmlDocument CountDoc = new XmlDocument();
             CountDoc.Load(Server.MapPath("/Config/ComeSendList.config"));
-            XmlNode  SouthXmlNodeUserVal  = CountDoc.SelectSingleNode("xml/UserVal");
-            XmlNode  SouthXmlNodeUserShopNum  = CountDoc.SelectSingleNode("xml/UserShopNum");
-            XmlNode SouthXmlNodeUserPoint = CountDoc.SelectSingleNode("xml/Userpoint");
-            if (SouthXmlNodeUserVal != null) 
+            XmlNode XmlNodeUserVal = CountDoc.SelectSingleNode("xml/UserVal");
+            XmlNode XmlNodeUserShopNum = CountDoc.SelectSingleNode("xml/UserShopNum");
+            XmlNode XmlNodeUserPoint = CountDoc.SelectSingleNode("xml/Userpoint");
+            if (XmlNodeUserVal != null) 
             {
-                txtVal.Text = SouthXmlNodeUserVal.InnerText;
+                txtVal.Text = XmlNodeUserVal.InnerText;
             }
-            if (SouthXmlNodeUserShopNum != null) 
+            if (XmlNodeUserShopNum != null) 
             {
-                txtShopNum.Text = SouthXmlNodeUserShopNum.InnerText;
+                txtShopNum.Text = XmlNodeUserShopNum.InnerText;
             }
-            if (SouthXmlNodeUserPoint != null)
+            if (XmlNodeUserPoint != null)
             {
-                txtPoint.Text = SouthXmlNodeUserPoint.InnerText;
+                txtPoint.Text = XmlNodeUserPoint.InnerText;
             }
         }
     }
@@ -52,20 +52,20 @@ public class manage_Shop_BidManage_BidConfige : CustomerPageAction, System.Web.S
         XmlDocument CountDoc = new XmlDocument();
         CountDoc.Load(Server.MapPath("../../../Config/ComeSendList.config"));
 
-        XmlNode SouthXmlNodeUserVal = CountDoc.SelectSingleNode("xml/UserVal");
-        if (SouthXmlNodeUserVal != null)
+        XmlNode XmlNodeUserVal = CountDoc.SelectSingleNode("xml/UserVal");
+        if (XmlNodeUserVal != null)
         {
-            SouthXmlNodeUserVal.InnerText = txtVal.Text;
+            XmlNodeUserVal.InnerText = txtVal.Text;
         }
-        XmlNode SouthXmlNodeUserShopNum = CountDoc.SelectSingleNode("xml/UserShopNum");
-        if (SouthXmlNodeUserShopNum != null)
+        XmlNode XmlNodeUserShopNum = CountDoc.SelectSingleNode("xml/UserShopNum");
+        if (XmlNodeUserShopNum != null)
         {
-            SouthXmlNodeUserShopNum.InnerText = txtShopNum.Text;
+            XmlNodeUserShopNum.InnerText = txtShopNum.Text;
         }
-        XmlNode SouthXmlNodeUserPoint = CountDoc.SelectSingleNode("xml/Userpoint");
-        if (SouthXmlNodeUserPoint != null)
+        XmlNode XmlNodeUserPoint = CountDoc.SelectSingleNode("xml/Userpoint");
+        if (XmlNodeUserPoint != null)
         {
-            SouthXmlNodeUserPoint.InnerText = txtPoint.Text;
+            XmlNodeUserPoint.InnerText = txtPoint.Text;
         }
         CountDoc.Save(Server.MapPath("../../../Config/ComeSendList.config"));
         ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script>alert('保存成功')</script>");

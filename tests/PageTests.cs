@@ -71,7 +71,7 @@ public class PageTests : IClassFixture<Site>
     {
         Browser b = Packages(true);
         Assert.Contains("Allnum\">12</span>", b.Html);
-        Assert.Contains("Nowpage\">1</span>/<span id=\"ctl00_Content_PageSize\">2<", b.Html);
+        Assert.Contains("Nowpage\">1</span>/<span id=\"ctl00_Content_PageCount\">2<", b.Html);
         Assert.Equal(10, Rows(b.Html));
         b.Get(Pages + "BuyPaiBao.aspx" + Regex.Match(b.Html, "Downpage\"[^>]*><a href=([^>]+)>").Groups[1].Value);
         Assert.Equal(2, Rows(b.Html));

@@ -8,7 +8,7 @@
 </ItemTemplate></asp:Repeater>
 </table>
 共 <asp:Label ID="Allnum" runat="server" /> 个套餐
-<asp:Label ID="Toppage" runat="server" /> <asp:Label ID="Nextpage" runat="server" /> <asp:Label ID="Downpage" runat="server" /> <asp:Label ID="Endpage" runat="server" />
-页次：<asp:Label ID="Nowpage" runat="server" />/<asp:Label ID="PageSize" runat="server" />页 <asp:Label ID="Label1" runat="server" />个/页
+<asp:Label ID="Toppage" runat="server" /> <asp:Label ID="Prevpage" runat="server" /> <asp:Label ID="Downpage" runat="server" /> <asp:Label ID="Endpage" runat="server" />
+页次：<asp:Label ID="Nowpage" runat="server" />/<asp:Label ID="PageCount" runat="server" />页 <asp:Label ID="Label1" runat="server" />个/页
 转到第<asp:DropDownList ID="DropDownList1" runat="server" AutoPostBack="true" />页
 </asp:Content>

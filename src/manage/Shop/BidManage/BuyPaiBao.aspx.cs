@@ -15,11 +15,11 @@ public class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction, System.Web.Se
     protected Repeater Repeater1;
     protected Label Allnum;
     protected Label Toppage;
-    protected Label Nextpage;
+    protected Label Prevpage;
     protected Label Downpage;
     protected Label Endpage;
     protected Label Nowpage;
-    protected Label PageSize;
+    protected Label PageCount;
     protected Label Label1;
     protected DropDownList DropDownList1;
 
@@ -114,18 +114,18 @@ public class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction, System.Web.Se
         {
             //如果上一页小于等于0，上一页显示为0
             prevpagenum = 0;
-            Nextpage.Enabled = false;
+            Prevpage.Enabled = false;
         }
         else
         {
-            Nextpage.Enabled = true;
+            Prevpage.Enabled = true;
         }
         Toppage.Text = "<a href=?Currentpage=" + 0 + ">首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + prevpagenum + ">上一页</a>";
+        Prevpage.Text = "<a href=?Currentpage=" + prevpagenum + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + nextpagenum + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + lastpagenum + ">尾页</a>";
         Nowpage.Text = Currentpage.ToString();
-        PageSize.Text = totalnum.ToString();
+        PageCount.Text = totalnum.ToString();
         Label1.Text = objpds.PageSize.ToString();
         if (!Page.IsPostBack)
         {

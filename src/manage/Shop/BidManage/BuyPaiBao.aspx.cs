@@ -39,7 +39,7 @@ public class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction, System.Web.Se
             pll.DeleteByGroupID(packageIds);
         }
 
-        DataTable dt = new DataTable();
+        DataTable dt;
 
 
         dt = pll.Select_All();
@@ -92,7 +92,6 @@ public class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction, System.Web.Se
 
 
         int totalnum = objpds.PageCount;
-        int currpagenum = objpds.CurrentPageIndex;
         int prevpagenum = Currentpage - 1;
         int nextpagenum = Currentpage + 1;
 

@@ -134,9 +134,7 @@ public partial class manage_Shop_Interference : CustomerPageAction
     /// </summary>
     protected void RadioButtonList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        string alert;
-        alert = Start.SelectedValue;
-        switch (alert)
+        switch (Start.SelectedValue)
         {
             case "1":
                 t1.Visible = false;
